@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using System.ComponentModel;
 using System.Net;
 using System.Threading;
+using HelperStrings = PPView.HelpStrings;
 
 namespace PerfectPathEventService
 {

@@ -2677,11 +2677,11 @@ namespace PPView
                             if (cSettings.bMPIOParamChanged)
                             {
                                 //Get the changed values
-                                cSettings.GetValues(out bPathVerification,
-                                                    out ui32PathVerificationPeriod,
-                                                    out ui32PdoRemovePeriod,
-                                                    out ui32RetryCount,
-                                                    out ui32RetryInterval
+                                cSettings.GetValues(ref bPathVerification,
+                                                    ref ui32PathVerificationPeriod,
+                                                    ref ui32PdoRemovePeriod,
+                                                    ref ui32RetryCount,
+                                                    ref ui32RetryInterval
                                                     );
 
                                 if (bPathVerification)
