@@ -1184,12 +1184,11 @@ namespace PPView
                     if (evt.szMessage.ToLower().Contains("lb policy"))
                     {
                         // now we need to change the message
-                        int dIndex = Convert.ToInt32(evt.szMessage[evt.szMessage.Length - 2]);
+                        int dIndex = Convert.ToInt32(evt.szMessage[evt.szMessage.Length - 1]);
                         dIndex = dIndex - 48; // 48 is the ascii for 0
-                        // Dropping the last two characters removes the digit and the one character
-                        // after it. The policy name then takes their place at the end of the
-                        // message.
-                        evt.szMessage = evt.szMessage.Remove(evt.szMessage.Length - 2);
+                        // Dropping the last character removes the digit. The policy name then
+                        // takes its place at the end of the message.
+                        evt.szMessage = evt.szMessage.Remove(evt.szMessage.Length - 1);
                         evt.szMessage += this.szLBPolilcies[dIndex];
                     }
                     // check if we need to change the event

@@ -578,7 +578,7 @@ namespace PPView
             this.connectToServerToolStripMenuItem.Name = "connectToServerToolStripMenuItem";
             this.connectToServerToolStripMenuItem.Size = new System.Drawing.Size(179, 22);
             this.connectToServerToolStripMenuItem.Text = "&Connect to Server";
-            this.connectToServerToolStripMenuItem.Visible = false;
+            this.connectToServerToolStripMenuItem.Visible = true;
             this.connectToServerToolStripMenuItem.Click += new System.EventHandler(this.ConnectButton_Click);
             // 
             // systemInformationToolStripMenuItem

@@ -2484,6 +2484,9 @@ namespace PPView
 
             Cursor = Cursors.WaitCursor;
 
+            //Delete the tree nodes, each server's are created again below.
+            treeView1.Nodes.Clear();
+
             for (int dCounter = 0; dCounter < m_lcServers.Count; dCounter++)
             {
                 CServer cServer = m_lcServers[dCounter];
@@ -2499,8 +2502,7 @@ namespace PPView
                 CreateDsmObjects(ref cServer);
                 CreatePathObjects(ref cServer);
 
-                //Delete and create  tree nodes
-                treeView1.Nodes.Clear();
+                //Create tree nodes
                 CreateTreeNodes(cServer.HostName);
 
             }
