@@ -84,6 +84,22 @@ namespace PPView.Tests
             return view;
         }
 
+        /// <summary>
+        /// Starts the window, runs a job in it and exits through the System menu's handler.
+        /// </summary>
+        public static void With(Action<PerfactPathView> job)
+        {
+            PerfactPathView view = Start();
+            try
+            {
+                job(view);
+            }
+            finally
+            {
+                Exit(view);
+            }
+        }
+
         public static void Exit(PerfactPathView view)
         {
             Call(view, "exitToolStripMenuItem_Click", view, EventArgs.Empty);

@@ -32,15 +32,10 @@ namespace PPView.Tests
             Assert.Contains("Failover occured on LUN 0", szLogged);
             Assert.DoesNotContain("Not this product", szLogged);
 
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Assert.Equal(new[] { "Failover occured on LUN 0" }, Ui.Rows(view, "EventsListView", 3));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
     }
 }

@@ -52,8 +52,7 @@ namespace PPView.Tests
             Host.Setup();
             File.WriteAllText(Path.Combine(Host.Install, HelpStrings.EventsLogFileName),
                 "<Event>\r\nSeverity = 0\r\nDateTime = 134416995815204640\r\nServer = host\r\nMessage = Failover occured on LUN 0\r\n<\\Event>\r\n");
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Assert.Equal(HelpStrings.ProductName, view.Text);
                 Assert.Equal(new[] { Dns.GetHostName() }, Hosts(view));
@@ -63,19 +62,14 @@ namespace PPView.Tests
                 Assert.Equal(2, host.Nodes[1].Nodes.Count);
                 Assert.Equal(new[] { "Failover occured on LUN 0" }, Ui.Rows(view, "EventsListView", 3));
                 Assert.Equal(new[] { "Error" }, Ui.Rows(view, "EventsListView", 0));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void HostNodeShowsTheSystemAndItsLuns()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Ui.Select(view, 0);
                 Assert.Contains("Operating System\t  : Microsoft Windows Server 2008 R2 Enterprise", Properties(view));
@@ -83,19 +77,14 @@ namespace PPView.Tests
                 Assert.Contains("Manufacturer\t  : Microsoft Corporation", Properties(view));
                 Assert.Equal(new[] { "10.00  GB", "500.00  GB" }, Ui.Rows(view, "listView1", 1));
                 Assert.Equal(new[] { "Round-Robin", "Fail Over" }, Ui.Rows(view, "listView1", 2));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void LunNodeShowsItsPolicyPathsAndCounters()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Ui.Select(view, 0, 1);
                 Assert.Contains("Load Balance Policy  : Fail Over", Properties(view));
@@ -103,19 +92,14 @@ namespace PPView.Tests
                 Assert.Equal(new[] { "Fibre Channel HBA (2, 0, 0, 1) ", "Fibre Channel HBA (3, 0, 0, 1) " }, Ui.Rows(view, "listView1", 0));
                 Assert.Equal(new[] { "Active", "Ready" }, Ui.Rows(view, "listView1", 1));
                 Assert.Equal(new[] { "40211", "0" }, Ui.Rows(view, "PerformanceListView", 2));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void PathNodeShowsItsStateAndLocation()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Ui.Select(view, 0, 1, 1);
                 Assert.Contains("State\t\t  : Ready", Properties(view));
@@ -123,19 +107,14 @@ namespace PPView.Tests
                 Assert.Contains("Adaptor Name\t  : Fibre Channel HBA", Properties(view));
                 Assert.Contains("Adaptor Location\t  : PCI Bus No. 5, Device No. 0, Function No. 0", Properties(view));
                 Assert.Equal(new[] { "Fibre Channel HBA (3, 0, 0, 1) " }, Ui.Rows(view, "PerformanceListView", 0));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void TimerRefreshesThePerformanceTable()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 System.Timers.Timer timer = Ui.Get<System.Timers.Timer>(view, "m_RefreshTimer");
                 Assert.True(timer.Enabled);
@@ -144,19 +123,14 @@ namespace PPView.Tests
                 Host.EditRepository("local", "<uint32 Name=\"NumberReads\">15230<", "<uint32 Name=\"NumberReads\">16000<");
                 Ui.Call(view, "RefreshPerformanceCounters", null, null);
                 Assert.Equal(new[] { "16000", "14977" }, Ui.Rows(view, "PerformanceListView", 2));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void ConnectAddsTheHostAndRefusesAnUnreachableOne()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 string szMessage = null;
                 Ui.Answer(f =>
@@ -174,19 +148,14 @@ namespace PPView.Tests
                 Assert.Single(remote.Nodes);
                 Assert.Equal(new[] { "iSCSI Initiator (1, 0, 0, 0) ", "iSCSI Initiator (1, 0, 1, 0) " },
                              remote.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void SystemInformationListsHostLunsPathsAndCounters()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 string szInfo = null;
                 Ui.Answer(f => { szInfo = Ui.Get<TextBox>(f, "SystemInfoTextBox").Text; f.Close(); });
@@ -198,38 +167,28 @@ namespace PPView.Tests
                 Assert.Contains("    Path Name           : " + Path0, szInfo);
                 Assert.Contains("    Primary Path        : FALSE", szInfo);
                 Assert.Contains("       Number Of Reads     : 40211", szInfo);
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void RefreshRediscoversEveryHost()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Connect(view, "localhost");
                 Host.EditRepository("local", "<uint32 Name=\"LoadBalancePolicy\">1<", "<uint32 Name=\"LoadBalancePolicy\">4<");
                 Menu(view, "refreshToolStripMenuItem");
                 Assert.Equal(new[] { Dns.GetHostName(), "localhost" }, Hosts(view));
                 Assert.Equal(new[] { "Round-Robin", "Least Queue Depth" }, Ui.Rows(view, "listView1", 2));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void ChangeLoadBalancePolicyShowsTheNewPolicyAndPrimaryPath()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Ui.Select(view, 0, 0);
                 Ui.Answer(f =>
@@ -244,19 +203,14 @@ namespace PPView.Tests
                 Assert.Contains("State\t\t  : Active", Properties(view));
                 Ui.Select(view, 0, 0, 1);
                 Assert.Contains("State\t\t  : Ready", Properties(view));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void AdvancedSettingsWritesTimersRefreshRateAndRoundRobinCount()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Ui.Select(view, 0, 0);
                 Ui.Answer(f =>
@@ -273,19 +227,14 @@ namespace PPView.Tests
                 Assert.Equal(250, Registry.GetValue(Host.DsmKey + @"\DsmRoundRobin", "DsmRoundRobinCount", null));
                 Assert.Contains("<uint32 Name=\"RoundRobinCount\">250<", Host.Repository("local"));
                 Assert.Equal(10000, Ui.Get<System.Timers.Timer>(view, "m_RefreshTimer").Interval);
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void AutoLoadBalanceTogglesAndIsReadBack()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Ui.Select(view, 0);
                 ToolStripMenuItem item = Ui.Get<ToolStripMenuItem>(view, "autoLoadBalanceToolStripMenuItem");
@@ -298,19 +247,14 @@ namespace PPView.Tests
                 Menu(view, "autoLoadBalanceToolStripMenuItem");
                 Assert.False(item.Checked);
                 Assert.Equal(0, Registry.GetValue(Host.DsmKey + @"\DsmAutoBalance", "DsmAutoBalanceValue", null));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void ClearPathStatisticsZeroesTheLunsCounters()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Ui.Select(view, 0, 0);
                 Ui.Answer(Ui.Reply(DialogResult.Yes));
@@ -320,19 +264,14 @@ namespace PPView.Tests
                 {
                     Assert.Equal(new[] { "0", "0" }, Ui.Rows(view, "PerformanceListView", dColumn));
                 }
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void LiveEventsOfThisProductAreListed()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Host.Raise("local", "Other DSM", "Failover occured on another disk");
                 Host.Raise("local", "PerfectPath DSM", "Failover occured on LUN 0");
@@ -341,11 +280,7 @@ namespace PPView.Tests
                 Assert.Equal(new[] { "Failover occured on LUN 0", "LB policy changed to Round-Robin with Subset" },
                              Ui.Rows(view, "EventsListView", 3).OrderBy(s => s));
                 Assert.Equal(new[] { Dns.GetHostName(), Dns.GetHostName() }, Ui.Rows(view, "EventsListView", 2));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
@@ -356,8 +291,7 @@ namespace PPView.Tests
             File.WriteAllText(szFile,
                 "<Event>\r\nSeverity = 2\r\nDateTime = 134416995815204640\r\nServer = h\r\nMessage = b later\r\n<\\Event>\r\n" +
                 "<Event>\r\nSeverity = 0\r\nDateTime = 134416995000000000\r\nServer = h\r\nMessage = a earlier\r\n<\\Event>\r\n");
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 ListView events = Ui.Get<ListView>(view, "EventsListView");
                 Ui.Get<TabControl>(view, "tabControl1").SelectedIndex = 2;
@@ -372,11 +306,7 @@ namespace PPView.Tests
                 Ui.Call(view, "ClearEventsContextMenu_Click", view, EventArgs.Empty);
                 Assert.Empty(events.Items);
                 Assert.False(File.Exists(szFile));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
@@ -384,37 +314,27 @@ namespace PPView.Tests
         {
             Host.Setup();
             Host.EditRepository("local", "<uint64 Name=\"Size\">10737418240<", "<uint64 Name=\"Size\">2199023255552<");
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 Ui.Select(view, 0);
                 Assert.Equal(new[] { "2.00  TB", "500.00  GB" }, Ui.Rows(view, "listView1", 1));
                 Ui.Call(view, "listView1_ColumnClick", view, new ColumnClickEventArgs(1));
                 Assert.Equal(new[] { "500.00  GB", "2.00  TB" }, Ui.Rows(view, "listView1", 1));
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
         public void AboutBoxAndHelpOpen()
         {
             Host.Setup();
-            PerfactPathView view = Ui.Start();
-            try
+            Ui.With(view =>
             {
                 string szTitle = null;
                 Ui.Answer(f => { szTitle = f.Text; f.Close(); });
                 Menu(view, "aboutToolStripMenuItem");
                 Assert.Equal("About " + HelpStrings.ProductName, szTitle);
                 Menu(view, "dynamicHelpToolStripMenuItem");
-            }
-            finally
-            {
-                Ui.Exit(view);
-            }
+            });
         }
 
         [Fact]
