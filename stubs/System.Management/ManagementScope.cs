@@ -91,19 +91,18 @@ namespace System.Management
         {
         }
 
+        /// <summary>
+        /// The credentials are not checked: the stand-in has no accounts.
+        /// </summary>
         public ManagementScope(string szPath, ConnectionOptions options)
         {
             m_Path = new ManagementPath(szPath);
-            Options = options;
         }
 
         public ManagementPath Path
         {
             get { return m_Path; }
-            set { m_Path = value; }
         }
-
-        public ConnectionOptions Options { get; set; }
 
         public bool IsConnected { get; private set; }
 
