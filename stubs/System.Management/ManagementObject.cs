@@ -116,18 +116,6 @@ namespace System.Management
             m_Properties.m_Properties.Add(new PropertyData(szName, szType, value));
         }
 
-        internal bool HasProperty(string szName)
-        {
-            foreach (PropertyData p in m_Properties)
-            {
-                if (String.Equals(p.Name, szName, StringComparison.OrdinalIgnoreCase))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         /// <summary>
         /// A deep copy: embedded objects are copied too.
         /// </summary>
