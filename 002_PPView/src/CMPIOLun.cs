@@ -38,8 +38,8 @@ namespace PPView
         public List<CDSMPath> DSMPaths       { get { return (m_lDSMPaths); } set { m_lDSMPaths = value; } }
 
         /// <summary>
-        /// Reads back the values written by GetObjectData. Only the device list is not assigned
-        /// here.
+        /// Reads back the values written by GetObjectData. The device list is not written there,
+        /// so it starts empty here.
         /// </summary>
         public CMPIOLun(SerializationInfo info, StreamingContext context) 
         {
@@ -52,6 +52,7 @@ namespace PPView
             m_u64Size          = (ulong) info.GetUInt64("Size");
             m_uiALUAEnabled    = (uint)  info.GetUInt32("ALUAEnabled");
             m_lDSMPaths        = (List<CDSMPath>)info.GetValue("DSMPaths", typeof(List<CDSMPath>));
+            m_lPdos            = new List<CMPIOPdo>();
                              
         }
 
