@@ -137,11 +137,12 @@ namespace PPView
         }
 
         /// <summary>
-        /// The period is editable only while verification is checked. Apply is not enabled here.
+        /// The period is editable only while verification is checked. The change enables Apply.
         /// </summary>
         private void PathVerificationCheck_CheckedChanged(object sender, System.EventArgs e)
         {
             PathVerificationPeriodUpDown.Enabled = PathVerificationCheck.Checked;	
+            OkButton.Enabled = true;
             bMPIOParamChanged = true;
         }
 
@@ -515,6 +516,11 @@ namespace PPView
             // 
             this.RetryIntervalUpDown.Enabled = false;
             this.RetryIntervalUpDown.Location = new System.Drawing.Point(182, 133);
+            this.RetryIntervalUpDown.Maximum = new decimal(new int[] {
+            -1,
+            0,
+            0,
+            0});
             this.RetryIntervalUpDown.Name = "RetryIntervalUpDown";
             this.RetryIntervalUpDown.Size = new System.Drawing.Size(144, 20);
             this.RetryIntervalUpDown.TabIndex = 6;
@@ -535,6 +541,11 @@ namespace PPView
             // 
             this.RetryCountUpDown.Enabled = false;
             this.RetryCountUpDown.Location = new System.Drawing.Point(182, 105);
+            this.RetryCountUpDown.Maximum = new decimal(new int[] {
+            -1,
+            0,
+            0,
+            0});
             this.RetryCountUpDown.Name = "RetryCountUpDown";
             this.RetryCountUpDown.Size = new System.Drawing.Size(144, 20);
             this.RetryCountUpDown.TabIndex = 5;

@@ -201,6 +201,11 @@ namespace PPView
             // RetryIntervalUpDown
             // 
             this.RetryIntervalUpDown.Location = new System.Drawing.Point(136, 125);
+            this.RetryIntervalUpDown.Maximum = new decimal(new int[] {
+            -1,
+            0,
+            0,
+            0});
             this.RetryIntervalUpDown.Name = "RetryIntervalUpDown";
             this.RetryIntervalUpDown.Size = new System.Drawing.Size(313, 20);
             this.RetryIntervalUpDown.TabIndex = 21;
@@ -218,6 +223,11 @@ namespace PPView
             // RetryCountUpDown
             // 
             this.RetryCountUpDown.Location = new System.Drawing.Point(136, 97);
+            this.RetryCountUpDown.Maximum = new decimal(new int[] {
+            -1,
+            0,
+            0,
+            0});
             this.RetryCountUpDown.Name = "RetryCountUpDown";
             this.RetryCountUpDown.Size = new System.Drawing.Size(313, 20);
             this.RetryCountUpDown.TabIndex = 19;
@@ -235,6 +245,11 @@ namespace PPView
             // PDORemovePeriodUpDown
             // 
             this.PDORemovePeriodUpDown.Location = new System.Drawing.Point(136, 69);
+            this.PDORemovePeriodUpDown.Maximum = new decimal(new int[] {
+            -1,
+            0,
+            0,
+            0});
             this.PDORemovePeriodUpDown.Name = "PDORemovePeriodUpDown";
             this.PDORemovePeriodUpDown.Size = new System.Drawing.Size(313, 20);
             this.PDORemovePeriodUpDown.TabIndex = 17;
@@ -252,6 +267,11 @@ namespace PPView
             // PathVerificationPeriodUpDown
             // 
             this.PathVerificationPeriodUpDown.Location = new System.Drawing.Point(136, 41);
+            this.PathVerificationPeriodUpDown.Maximum = new decimal(new int[] {
+            -1,
+            0,
+            0,
+            0});
             this.PathVerificationPeriodUpDown.Name = "PathVerificationPeriodUpDown";
             this.PathVerificationPeriodUpDown.Size = new System.Drawing.Size(313, 20);
             this.PathVerificationPeriodUpDown.TabIndex = 15;
@@ -367,8 +387,7 @@ namespace PPView
         #region Public methods
 
         /// <summary>
-        /// The NumericUpDown ranges are left at their defaults of 0 to 100, so a value above 100
-        /// makes its assignment throw ArgumentOutOfRangeException.
+        /// The NumericUpDown ranges run from 0 to UInt32.MaxValue, so every value fits.
         /// </summary>
         public void InitializeValues(UInt32 uiPathVerifyEnabled, UInt32 uiPathVerificationPeriod, UInt32 uiPDORemovePeriod,
                                      UInt32 uiRetryCount, UInt32 uiRetryInterval)
@@ -385,7 +404,7 @@ namespace PPView
         {
             // This throws FormatException unless the combo box text parses as an unsigned number.
             uiPathVerifyEnabled = Convert.ToUInt32(this.PathVerifyEnableComboBox.Text);
-            // These decimal casts stay in range because each control only holds 0 to 100.
+            // These decimal casts stay in range because each control only holds 0 to UInt32.MaxValue.
             uiPathVerificationPeriod = (UInt32)this.PathVerificationPeriodUpDown.Value;
             uiPDORemovePeriod = (UInt32)this.PDORemovePeriodUpDown.Value;
             uiRetryCount = (UInt32)this.RetryCountUpDown.Value;
