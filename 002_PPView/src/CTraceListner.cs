@@ -172,7 +172,8 @@ namespace PPView
 					// Write this bit of debug info on a new line.
 					if (dErrorType <= (int)dDebugLevel)
 					{
-						m_swLog.WriteLine("[" + GetTime() + "] : [" + hostname + "] : " + function + " : " + message);
+						m_swLog.WriteLine("[" + GetTime() + "] : [" + hostname + "] : " + function + " : " + message +
+										  (String.IsNullOrEmpty(extraInfo) ? "" : " : " + extraInfo));
 					}
 				}
 			}
@@ -186,12 +187,13 @@ namespace PPView
 		/// </summary>
 		public void Dispose()
 		{
-			// Writes the closing marker but leaves the writer open, so further trace lines can
-			// still follow it.
+			// Writes the closing marker and closes the file; later trace lines are skipped.
 			if (m_swLog != null)
 			{
 				m_swLog.WriteLine("Ending the Trace session at : ");
 				m_swLog.WriteLine("xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx" + GetTime());
+				m_swLog.Close();
+				m_swLog = null;
 			}
 		}
 	}
