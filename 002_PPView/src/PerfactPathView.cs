@@ -204,6 +204,8 @@ namespace PPView
                 // Setting Enabled already starts the timer. The Start call below does the same.
                 m_RefreshTimer.Enabled = true;
                 m_RefreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(RefreshPerformanceCounters);
+                // The handler fills the window's lists, so it runs on the window's thread.
+                m_RefreshTimer.SynchronizingObject = this;
 
                 // Start the Refresh timer.
                 m_RefreshTimer.Start();
@@ -216,6 +218,8 @@ namespace PPView
                 LogException(exc);
                 MessageBox.Show("Failed to connect to host: " + szHost, "Error in Connection");
                 Cursor = Cursors.Default;
+                // With no server, the commands that need one are disabled.
+                ModifyMenuItems();
             }
 
             LogServerTrace(szHost, "InitiallizeComponent", "Exit", "", INFORMATION);
@@ -262,11 +266,10 @@ namespace PPView
         private void FillEvents(CServer cServer)
         {
             string szTmpFolderName = GetInstallFolderPath();
+            System.IO.StreamReader streamEventsLog = null;
 
             try
             {
-                System.IO.StreamReader streamEventsLog;
-
                 // The events log is read from the install folder when one is set. Only when no
                 // folder is set is the working directory tried. If a folder is set but holds no
                 // log, nothing is loaded.
@@ -318,27 +321,27 @@ namespace PPView
                         while (!szReadLine.Contains("<\\Event"))
                         {
                             //Severity Value
-                            if (szReadLine.Contains("Severity"))
+                            if (szReadLine.StartsWith("Severity = "))
                             {
-                                // The value is taken after a fixed prefix length, so each key line
-                                // must start with exactly "Key = " and no leading spaces.
-                                // Otherwise the conversion throws and loading stops at that line.
+                                // The value is taken after a fixed prefix length, so only a line
+                                // that starts with exactly "Key = " is read as that key; a message
+                                // that names a key stays a message.
                                 szValue = szReadLine.Substring("Severity = ".Length);
                                 ulSeverity = Convert.ToUInt32(szValue);
                             }
                             //Time Value
-                            else if (szReadLine.Contains("DateTime"))
+                            else if (szReadLine.StartsWith("DateTime = "))
                             {
                                 szValue = szReadLine.Substring("DateTime = ".Length);
                                 ui64Time = Convert.ToUInt64(szValue);
                             }
                             //Host machine name
-                            else if (szReadLine.Contains("Server"))
+                            else if (szReadLine.StartsWith("Server = "))
                             {
                                 szValue = szReadLine.Substring("Server = ".Length);
                             }
                             //Event message
-                            else if (szReadLine.Contains("Message"))
+                            else if (szReadLine.StartsWith("Message = "))
                             {
                                 szMessage = szReadLine.Substring("Message = ".Length);
                             }
@@ -386,6 +389,15 @@ namespace PPView
             {
                 LogServerTrace(m_szCurrentHost, "Fill Events", exc.Message, exc.ToString(), ERROR);
                 LogException(exc);
+            }
+            finally
+            {
+                // A bad value or a missing closing tag ends the loading, and the file is closed
+                // then too.
+                if (streamEventsLog != null)
+                {
+                    streamEventsLog.Close();
+                }
             }
         }
 
@@ -1688,6 +1700,13 @@ namespace PPView
         /// <param name="args">New Events.</param>
         private void HandleNewEvents(Object sender, Event args)
         {
+            // Events arrive on the watcher's thread; the list belongs to the window's thread.
+            if (InvokeRequired)
+            {
+                Invoke(new CServer.EventDelegate(HandleNewEvents), sender, args);
+                return;
+            }
+
             LogServerTrace(m_szCurrentHost, "HandleNewEvents", "Enter", "", INFORMATION);
             LogServerTrace(m_szCurrentHost, "HandleNewEvents", args.szMessage, "", INFORMATION);
             
@@ -1890,11 +1909,11 @@ namespace PPView
         /// <returns>The install folder path from Registry</returns>
         private string GetInstallFolderPath()
         {            
-            // "" is returned only when the key exists without an InstallFolder value. When the key
-            // itself is missing, Registry.GetValue returns null.
+            // "" is returned when there is no InstallFolder value, and also when the key itself is
+            // missing, for which Registry.GetValue returns null.
             Object pRegValue = Microsoft.Win32.Registry.GetValue(m_szUserRoot + "\\" + m_szSubkey, "InstallFolder", "");
 
-            return (string)pRegValue;
+            return (string)pRegValue ?? "";
             
         }
 
@@ -2237,8 +2256,8 @@ namespace PPView
 
                     System.Management.ManagementScope scope;
 
-                    // The match is exact and case-sensitive.
-                    if (szHost.Equals("LOCALHOST"))
+                    // The match ignores case, as at startup.
+                    if (szHost.ToUpper().Equals("LOCALHOST"))
                     {
                         // The scope opens on "root". CreateServerObject and the Create methods set
                         // the namespace each query needs.
@@ -2262,12 +2281,15 @@ namespace PPView
                     }
 
                     //Initiallize objects.
+                    int dServersCount = m_lcServers.Count;
                     int dServerIndex = CreateServerObject(cCWindow.GetHostName(), scope);
 
                     //Initialize Object, Populate the initial tree and add new nodes for the LUNS and Paths 
                     //(Since the remote host is connected...we dont have to worry about the 
                     //Local host.)
-                    if (-1 != dServerIndex)
+                    // An index below the former count is a host that is already connected, and
+                    // already has its LUNs, tree node and event watcher.
+                    if (-1 != dServerIndex && dServerIndex >= dServersCount)
                     {
                         CServer cServer = m_lcServers[dServerIndex];
 
@@ -2281,6 +2303,9 @@ namespace PPView
                         CreateDsmObjects(ref cServer);
                         CreatePathObjects(ref cServer);
                         CreateTreeNodes(cServer.HostName);              
+
+                        // The commands that need a server are enabled again.
+                        ModifyMenuItems();
                     }
                 }
                 catch (Exception exc)
