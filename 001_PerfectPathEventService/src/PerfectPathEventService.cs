@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using System.ComponentModel;
 using System.Net;
 using System.Threading;
+using System.Runtime.CompilerServices;
 using HelperStrings = PPView.HelpStrings;
 
 namespace PerfectPathEventService
@@ -84,13 +85,16 @@ namespace PerfectPathEventService
             {
                 try
                 {
-                    // If all 30 attempts throw, the loop ends without an error and OnStart returns
-                    // with the watcher not started.
+                    // If all 30 attempts throw, the last failure fails the start of the service.
                     m_Watcher.Start();
                     break;
                 }
                 catch
                 {
+                    if (i == 29)
+                    {
+                        throw;
+                    }
                     System.Threading.Thread.Sleep(1000); // Sleep one second and try again
                 }
             }
@@ -98,6 +102,11 @@ namespace PerfectPathEventService
 
         protected override void OnStop()
         {
+            if (m_Watcher != null)
+            {
+                m_Watcher.Stop();
+            }
+
             if (m_EventsWriter != null)
             {
                 // Closing a StreamWriter that is already closed has no effect.
@@ -119,8 +128,8 @@ namespace PerfectPathEventService
         #region GetInstallFolderPath
         private String GetInstallFolderPath()
         {
-            // Gives an empty string when the InstallFolder value is missing under the key.
-            String szValue = (String)Registry.GetValue(m_szUserRoot + @"\" + m_szSubkey, "InstallFolder", "");
+            // Gives an empty string when the InstallFolder value, or the key itself, is missing.
+            String szValue = (String)Registry.GetValue(m_szUserRoot + @"\" + m_szSubkey, "InstallFolder", "") ?? "";
             return szValue;
         }
         #endregion
@@ -131,6 +140,7 @@ namespace PerfectPathEventService
         // WriteEventToFile - Writes a predefined set of values to a file called XXXEvents.txt that is
         //                    placed in the install directory.
         //
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void WriteEventToFile(EventArrivedEventArgs e)
         {
             try
