@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Management;
 using System.Net;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -149,6 +151,29 @@ namespace PPView.Tests
                 Assert.Equal(test.Ok ? null : "Advanced Settings", szMessage);
             }
             settings.Dispose();
+        }
+
+        [Fact]
+        public void CounterDialogTakesValuesAboveOneHundred()
+        {
+            TimerCounterWindow window = new TimerCounterWindow();
+            window.InitializeValues(1, 200, 300, 150, 120);
+            UInt32 uiEnabled = 0, uiPeriod = 0, uiPdo = 0, uiCount = 0, uiInterval = 0;
+            window.GetValues(ref uiEnabled, ref uiPeriod, ref uiPdo, ref uiCount, ref uiInterval);
+            Assert.Equal(new UInt32[] { 1, 200, 300, 150, 120 }, new[] { uiEnabled, uiPeriod, uiPdo, uiCount, uiInterval });
+            window.Dispose();
+        }
+
+        [Fact]
+        public void RestoredLunLooksUpDevicesByPath()
+        {
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream stream = new MemoryStream();
+            formatter.Serialize(stream, new CMPIOLun(Lun0));
+            stream.Position = 0;
+            CMPIOLun lun = (CMPIOLun)formatter.Deserialize(stream);
+            Assert.Equal(Lun0, lun.InstanceName);
+            Assert.Null(lun.GetPdoByPathId(Path0));
         }
     }
 }

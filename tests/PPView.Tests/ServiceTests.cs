@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.InteropServices;
 using Xunit;
 
 namespace PPView.Tests
@@ -36,6 +37,10 @@ namespace PPView.Tests
             {
                 Assert.Equal(new[] { "Failover occured on LUN 0" }, Ui.Rows(view, "EventsListView", 3));
             });
+
+            // Without the MPIO events provider the start fails, after its 30 tries.
+            File.Delete(Path.Combine(Host.Wmi, "local.xml"));
+            Assert.Throws<COMException>(() => Ui.Call(events, "OnStart", new object[] { new string[0] }));
         }
     }
 }

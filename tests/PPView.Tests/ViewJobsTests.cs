@@ -32,7 +32,7 @@ namespace PPView.Tests
                 Ui.Get<TextBox>(f, "UserNameTextBox").Text = "admin";
                 Ui.Get<TextBox>(f, "PasswordTextBox").Text = "secret";
                 Ui.Click(f, "Connect");
-            }, Ui.Reply(DialogResult.OK));
+            });
             Menu(view, "connectToServerToolStripMenuItem");
         }
 
@@ -51,7 +51,8 @@ namespace PPView.Tests
         {
             Host.Setup();
             File.WriteAllText(Path.Combine(Host.Install, HelpStrings.EventsLogFileName),
-                "<Event>\r\nSeverity = 0\r\nDateTime = 134416995815204640\r\nServer = host\r\nMessage = Failover occured on LUN 0\r\n<\\Event>\r\n");
+                "<Event>\r\nSeverity = 0\r\nDateTime = 134416995815204640\r\nServer = host\r\nMessage = Failover occured on LUN 0\r\n<\\Event>\r\n" +
+                "<Event>\r\nSeverity = 2\r\nDateTime = 134416995815204641\r\nServer = host\r\nMessage = Server path added\r\n<\\Event>\r\n");
             Ui.With(view =>
             {
                 Assert.Equal(HelpStrings.ProductName, view.Text);
@@ -60,8 +61,8 @@ namespace PPView.Tests
                 Assert.Equal(new[] { Lun0, "PPDEMO Virtual Disk Multi-Path Disk Device LUN 1" }, host.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(new[] { Path0, "Fibre Channel HBA (3, 0, 0, 0) " }, host.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(2, host.Nodes[1].Nodes.Count);
-                Assert.Equal(new[] { "Failover occured on LUN 0" }, Ui.Rows(view, "EventsListView", 3));
-                Assert.Equal(new[] { "Error" }, Ui.Rows(view, "EventsListView", 0));
+                Assert.Equal(new[] { "Failover occured on LUN 0", "Server path added" }, Ui.Rows(view, "EventsListView", 3));
+                Assert.Equal(new[] { "Error", "Information" }, Ui.Rows(view, "EventsListView", 0));
             });
         }
 
@@ -121,8 +122,12 @@ namespace PPView.Tests
                 Assert.Equal(5000, timer.Interval);
                 Ui.Select(view, 0, 0);
                 Host.EditRepository("local", "<uint32 Name=\"NumberReads\">15230<", "<uint32 Name=\"NumberReads\">16000<");
-                Ui.Call(view, "RefreshPerformanceCounters", null, null);
-                Assert.Equal(new[] { "16000", "14977" }, Ui.Rows(view, "PerformanceListView", 2));
+                // The timer's ticks fill the table on the window's own thread.
+                int dTickThread = -1;
+                timer.Elapsed += (s, e) => dTickThread = Thread.CurrentThread.ManagedThreadId;
+                timer.Interval = 100;
+                Ui.WaitFor(() => Ui.Rows(view, "PerformanceListView", 2).SequenceEqual(new[] { "16000", "14977" }) && dTickThread != -1);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, dTickThread);
             });
         }
 
@@ -142,12 +147,31 @@ namespace PPView.Tests
                 Assert.Contains("Error in Connection", szMessage);
                 Assert.Equal(new[] { Dns.GetHostName() }, Hosts(view));
 
-                Connect(view, "localhost");
-                Assert.Equal(new[] { Dns.GetHostName(), "localhost" }, Hosts(view));
+                Connect(view, "127.0.0.2");
+                Assert.Equal(new[] { Dns.GetHostName(), "127.0.0.2" }, Hosts(view));
                 TreeNode remote = Ui.Get<TreeView>(view, "treeView1").Nodes[1];
                 Assert.Single(remote.Nodes);
                 Assert.Equal(new[] { "iSCSI Initiator (1, 0, 0, 0) ", "iSCSI Initiator (1, 0, 1, 0) " },
                              remote.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                // A host already connected is not added again.
+                Connect(view, "127.0.0.2");
+                Assert.Equal(new[] { Dns.GetHostName(), "127.0.0.2" }, Hosts(view));
+                Assert.Single(Ui.Get<System.Collections.Generic.List<CServer>>(view, "m_lcServers")[1].Luns);
+            });
+        }
+
+        [Fact]
+        public void StartWithoutTheHostDisablesTheServerCommands()
+        {
+            Host.Setup();
+            File.Delete(Path.Combine(Host.Wmi, "local.xml"));
+            Ui.Answer(Ui.Reply(DialogResult.OK));
+            Ui.With(view =>
+            {
+                Assert.Empty(Hosts(view));
+                Assert.False(Ui.Get<ToolStripMenuItem>(view, "refreshToolStripMenuItem").Enabled);
+                Menu(view, "refreshToolStripMenuItem");
             });
         }
 
@@ -176,10 +200,10 @@ namespace PPView.Tests
             Host.Setup();
             Ui.With(view =>
             {
-                Connect(view, "localhost");
+                Connect(view, "127.0.0.2");
                 Host.EditRepository("local", "<uint32 Name=\"LoadBalancePolicy\">1<", "<uint32 Name=\"LoadBalancePolicy\">4<");
                 Menu(view, "refreshToolStripMenuItem");
-                Assert.Equal(new[] { Dns.GetHostName(), "localhost" }, Hosts(view));
+                Assert.Equal(new[] { Dns.GetHostName(), "127.0.0.2" }, Hosts(view));
                 Assert.Equal(new[] { "Round-Robin", "Least Queue Depth" }, Ui.Rows(view, "listView1", 2));
             });
         }
@@ -210,6 +234,7 @@ namespace PPView.Tests
         public void AdvancedSettingsWritesTimersRefreshRateAndRoundRobinCount()
         {
             Host.Setup();
+            Host.EditRepository("local", "<uint32 Name=\"RetryCount\">3<", "<uint32 Name=\"RetryCount\">150<");
             Ui.With(view =>
             {
                 Ui.Select(view, 0, 0);
@@ -224,9 +249,22 @@ namespace PPView.Tests
                 }, Ui.Reply(DialogResult.OK));
                 Menu(view, "AdnacedSettingsToolStripMenuItem");
                 Assert.Contains("<uint32 Name=\"PathVerificationPeriod\">45<", Host.Repository("local"));
+                Assert.Contains("<uint32 Name=\"RetryCount\">150<", Host.Repository("local"));
                 Assert.Equal(250, Registry.GetValue(Host.DsmKey + @"\DsmRoundRobin", "DsmRoundRobinCount", null));
                 Assert.Contains("<uint32 Name=\"RoundRobinCount\">250<", Host.Repository("local"));
                 Assert.Equal(10000, Ui.Get<System.Timers.Timer>(view, "m_RefreshTimer").Interval);
+
+                // Path verification alone switched off can be applied too.
+                bool bApply = false;
+                Ui.Answer(f =>
+                {
+                    Ui.Get<CheckBox>(f, "PathVerificationCheck").Checked = false;
+                    bApply = Ui.Get<Button>(f, "OkButton").Enabled;
+                    if (bApply) { Ui.Click(f, "Apply"); } else { f.Close(); }
+                }, Ui.Reply(DialogResult.OK));
+                Menu(view, "AdnacedSettingsToolStripMenuItem");
+                Assert.True(bApply);
+                Assert.Contains("<uint32 Name=\"PathVerifyEnabled\">0<", Host.Repository("local"));
             });
         }
 
@@ -358,11 +396,20 @@ namespace PPView.Tests
             foreach (int dLevel in new[] { 3, 0 })
             {
                 Host.Setup(dLevel);
-                Ui.Exit(Ui.Start());
-                string[] aszLines = File.ReadAllLines(Path.Combine(Host.Install, HelpStrings.LogFileName));
+                string szFile = Path.Combine(Host.Install, HelpStrings.LogFileName);
+                PerfactPathView view = Ui.Start();
+                Host.Raise("local", "Other DSM", "Not this product");
+                if (dLevel != 0)
+                {
+                    Ui.WaitFor(() => File.ReadAllText(szFile).Contains("Not this product"));
+                }
+                Ui.Exit(view);
+                string[] aszLines = File.ReadAllLines(szFile);
                 Assert.Contains(aszLines, s => Regex.IsMatch(s, @"^Trace Session began at : \d+:\d+:\d+:\d+$"));
                 Assert.Equal(dLevel != 0, aszLines.Any(s => line.IsMatch(s) && s.Contains(" : CreateServerObject : Enter")));
                 Assert.Equal(dLevel != 0, aszLines.Any(s => line.IsMatch(s)));
+                // The extra information of a line follows its message.
+                Assert.Equal(dLevel != 0, aszLines.Any(s => line.IsMatch(s) && s.EndsWith(" : HandleNewEvent : NOT OUR EVENT : Not this product")));
             }
             Registry.SetValue(Host.Key, "DebugLevel", 0, RegistryValueKind.DWord);
         }
