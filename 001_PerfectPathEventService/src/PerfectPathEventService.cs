@@ -9,7 +9,7 @@ using System.ComponentModel;
 using System.Net;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using HelperStrings = PPView.HelpStrings;
+using PPView;
 
 namespace PerfectPathEventService
 {
@@ -48,14 +48,14 @@ namespace PerfectPathEventService
         private ManagementEventWatcher m_Watcher = null;
 
         private String m_szUserRoot = "HKEY_LOCAL_MACHINE";
-        private String m_szSubkey = "SOFTWARE\\" + HelperStrings.CompanyName + "\\" + HelperStrings.ProductNameShort;
+        private String m_szSubkey = "SOFTWARE\\" + HelpStrings.CompanyName + "\\" + HelpStrings.ProductNameShort;
 
         public PerfectPathEventService()
         {
             InitializeComponent();
 
-            String szEventLogSource = HelperStrings.CompanyNameShort + " " +
-                                      HelperStrings.ProductNameShort + " Events Service";
+            String szEventLogSource = HelpStrings.CompanyNameShort + " " +
+                                      HelpStrings.ProductNameShort + " Events Service";
 
             // Creating a source needs administrative rights, which the service account is expected
             // to have here.
@@ -118,7 +118,7 @@ namespace PerfectPathEventService
         {
             // Case-insensitive substring match: only events whose Component names this product are
             // logged; all others from the MPIO provider are ignored.
-            if (e.NewEvent.Properties["Component"].Value.ToString().ToLower().Contains(HelperStrings.ProductNameShort.ToLower()))
+            if (e.NewEvent.Properties["Component"].Value.ToString().ToLower().Contains(HelpStrings.ProductNameShort.ToLower()))
             {
                 EventLog.WriteEntry(e.NewEvent.Properties["EventDescription"].Value.ToString());
                 WriteEventToFile(e);
@@ -146,7 +146,7 @@ namespace PerfectPathEventService
             try
             {
                 String szInstallFolderPath = GetInstallFolderPath();
-                String szEventLogFile = HelperStrings.ProductNameShort + "Events.txt";
+                String szEventLogFile = HelpStrings.EventsLogFileName;
 
                 // An empty path means no InstallFolder value was found, so the file is opened
                 // relative to the process working directory.
