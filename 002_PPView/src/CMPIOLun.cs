@@ -43,14 +43,14 @@ namespace PPView
         /// </summary>
         public CMPIOLun(SerializationInfo info, StreamingContext context) 
         {
-            m_szInstanceName   = (string) info.GetString("InstanceName");
-            m_szDeviceName     = (string) info.GetString("DeviceName");
-            m_u16LunID         = (ushort)info.GetUInt16("LunID");
-            m_uiLBPolicyVersion= (uint)  info.GetUInt32("LBPolicyVersion");        
-            m_uiLoadBalancePolicy = (uint)info.GetUInt32("LBPolicy");
-            m_szCaption        = (string)info.GetString("Caption");
-            m_u64Size          = (ulong) info.GetUInt64("Size");
-            m_uiALUAEnabled    = (uint)  info.GetUInt32("ALUAEnabled");
+            m_szInstanceName   = info.GetString("InstanceName");
+            m_szDeviceName     = info.GetString("DeviceName");
+            m_u16LunID         = info.GetUInt16("LunID");
+            m_uiLBPolicyVersion= info.GetUInt32("LBPolicyVersion");        
+            m_uiLoadBalancePolicy = info.GetUInt32("LBPolicy");
+            m_szCaption        = info.GetString("Caption");
+            m_u64Size          = info.GetUInt64("Size");
+            m_uiALUAEnabled    = info.GetUInt32("ALUAEnabled");
             m_lDSMPaths        = (List<CDSMPath>)info.GetValue("DSMPaths", typeof(List<CDSMPath>));
             m_lPdos            = new List<CMPIOPdo>();
                              

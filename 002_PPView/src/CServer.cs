@@ -676,7 +676,7 @@ namespace PPView
                         ManagementBaseObject[] oLBParams = (ManagementBaseObject[])oLbPolicyParams["DSM_Paths"];
                         // The new path array has the same length and order as the current one.
                         // Only the flags below differ.
-                        ManagementBaseObject[] oLBPaths = new ManagementBaseObject[(int)oLBParams.Length];
+                        ManagementBaseObject[] oLBPaths = new ManagementBaseObject[oLBParams.Length];
                         // grab the current management based objects
                         int dIndex = 0;
                         foreach (ManagementBaseObject LbPaths in oLBParams)
@@ -712,17 +712,16 @@ namespace PPView
                             dIndex++;
                         }
                         // set the parameter for Load Balance Policy
-                        oMethodParams["LoadBalancePolicy"] = (UInt32)uiLbPolicy;
+                        oMethodParams["LoadBalancePolicy"] = uiLbPolicy;
                         oMethodParams["Version"] = 1;
                         oMethodParams["Reserved"] = 1;
                         // The count sent must equal the number of entries in DSM_Paths.
                         oMethodParams["DSMPathCount"] = oLBPaths.Length;
-                        oMethodParams["DSM_Paths"] = (ManagementBaseObject[])oLBPaths;
+                        oMethodParams["DSM_Paths"] = oLBPaths;
                         // Create another management based object and copy the parameters needed in the object invoking the DsmSetLoadBalancePolicy method.
                         // No need to check if the clone failed because we selected this from the class
-                        object oMethodParamClone = new object();
                         // clone the paramter
-                        oMethodParamClone = (ManagementBaseObject)oMethodParams.Clone();
+                        ManagementBaseObject oMethodParamClone = (ManagementBaseObject)oMethodParams.Clone();
                         // get the path for LB operations class
                         ManagementPath ViewPath2 = new ManagementPath("DSM_LB_Operations");
                         // get the class object
@@ -738,7 +737,7 @@ namespace PPView
                             if (szLunName.Equals(szVQSInstanceName2))
                             {
                                 ManagementBaseObject oInparams = VQS2.GetMethodParameters("DsmSetLoadBalancePolicy");
-                                oInparams["LoadBalancePolicy"] = (ManagementBaseObject)oMethodParamClone;
+                                oInparams["LoadBalancePolicy"] = oMethodParamClone;
                                 ManagementBaseObject outparams = VQS2.InvokeMethod("DsmSetLoadBalancePolicy", oInparams, imoPut);
                                 // A Status that is not UInt32 throws here and ends in the catch
                                 // with -1. Both returns here skip the Exit trace.
@@ -905,7 +904,6 @@ namespace PPView
             {
                 // Get the namespace to WMI provider
                 Scope.Path.NamespacePath = @"root\DEFAULT";
-                string szPath = string.Empty;
                 // class object
                 ManagementClass oReg = new ManagementClass(Scope, new ManagementPath(@"DEFAULT:StdRegProv"), new ObjectGetOptions());
                 // get the in parameters to the invoke method
@@ -919,7 +917,7 @@ namespace PPView
                 ManagementBaseObject outParams = oReg.InvokeMethod("GetDWORDValue", oInParams, null);
                 if (((UInt32)outParams["ReturnValue"]) == 0)
                 {
-                    if ((UInt32)1 == ((UInt32)outParams["uValue"]))
+                    if (1 == (UInt32)outParams["uValue"])
                     {
                         // tracing
                         LogTraces("GetAutoLoadBalancePolicy", "Exit", "", INFORMATION);
@@ -1011,7 +1009,6 @@ namespace PPView
             {
                 // Get the namespace to WMI provider
                 Scope.Path.NamespacePath = @"root\DEFAULT";
-                string szPath = string.Empty;
                 // class object
                 ManagementClass oReg = new ManagementClass(Scope, new ManagementPath(@"DEFAULT:StdRegProv"), new ObjectGetOptions());
                 // get the in parameters to the invoke method
@@ -1033,7 +1030,7 @@ namespace PPView
                 {
                     // tracing
                     LogTraces("GetRoundRobinCount", "Exit", "", INFORMATION);
-                    return (UInt32)0;
+                    return 0;
                 }
             }
             catch (Exception ex)
@@ -1042,7 +1039,7 @@ namespace PPView
                 LogException(ex);
                 // tracing
                 LogTraces("GetRoundRobinCount", "Exit", "", INFORMATION);
-                return (UInt32)0;
+                return 0;
             }
         }
 
@@ -1055,7 +1052,6 @@ namespace PPView
                 // set the regsitry key first
                 // Get the namespace to WMI provider
                 Scope.Path.NamespacePath = @"root\DEFAULT";
-                string szPath = string.Empty;
                 // class object
                 ManagementClass oReg = new ManagementClass(Scope, new ManagementPath(@"DEFAULT:StdRegProv"), new ObjectGetOptions());
                 // get the in parameters to the invoke method

@@ -170,7 +170,7 @@ namespace PPView
 						dDebugLevel = ERROR;
 
 					// Write this bit of debug info on a new line.
-					if (dErrorType <= (int)dDebugLevel)
+					if (dErrorType <= dDebugLevel)
 					{
 						m_swLog.WriteLine("[" + GetTime() + "] : [" + hostname + "] : " + function + " : " + message +
 										  (String.IsNullOrEmpty(extraInfo) ? "" : " : " + extraInfo));

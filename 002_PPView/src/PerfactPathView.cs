@@ -1036,9 +1036,7 @@ namespace PPView
                         //List box for displaying LUN properties.
                         for (int j = 0; j < m_lcServers[i].GetLunCount(); j++)
                         {
-                            CMPIOLun cCurLun = new CMPIOLun();
-
-                            cCurLun = m_lcServers[i].GetLunAt(j);
+                            CMPIOLun cCurLun = m_lcServers[i].GetLunAt(j);
 
                             //Convert size to appropriate units.
                             dCounter = 0;
@@ -1150,15 +1148,15 @@ namespace PPView
 
                 }
 
-                CMPIOLun cLun = new CMPIOLun();
-                CMPIOPath cPath = new CMPIOPath();
-                List<CDSMPath> cDSMPath = new List<CDSMPath>();
+                CMPIOLun cLun;
+                CMPIOPath cPath;
+                List<CDSMPath> cDSMPath;
                 
                 int dCounter = 0;
                 decimal lSize = 0;
 
                 String strPath;
-                StringBuilder strBuilder = new StringBuilder();;
+                StringBuilder strBuilder = new StringBuilder();
 
                 for (int i = 0; i < m_lcServers.Count; i++)
                 {
@@ -1329,10 +1327,10 @@ namespace PPView
 
                 }
 
-                CMPIOLun cLun = new CMPIOLun();
-                CMPIOPath cPath = new CMPIOPath();
+                CMPIOLun cLun;
+                CMPIOPath cPath;
 
-                List<CDSMPath> cPathList = new List<CDSMPath>();                
+                List<CDSMPath> cPathList;
 
                 for (int i = 0; i < m_lcServers.Count; i++)
                 {
@@ -1476,7 +1474,7 @@ namespace PPView
 
             try
             {
-                CMPIOLun cLun = new CMPIOLun();
+                CMPIOLun cLun;
 
                 for (int i = 0; i < m_lcServers.Count; i++)
                 {
@@ -1552,9 +1550,7 @@ namespace PPView
                                 {
                                     PerformanceListView.Items.Clear();
 
-                                    CPerfInfo cInfo = new CPerfInfo();
-                                    
-                                    cInfo = m_lcServers[i].GetPerformanceCounterForPath(cLun.InstanceName, u64PathId);
+                                    CPerfInfo cInfo = m_lcServers[i].GetPerformanceCounterForPath(cLun.InstanceName, u64PathId);
 
                                     //Convert the PathID to adapter name
                                     CMPIOPath cPath = m_lcServers[i].GetPathByPathId(cInfo.PathId);
@@ -1658,9 +1654,7 @@ namespace PPView
             {
                 // This overload serves as CServer.LoggingDelegate. sender must be a CServer, or
                 // the cast throws.
-                CServer cServer = new CServer();
-
-                cServer = ((CServer)sender);
+                CServer cServer = (CServer)sender;
 
                 m_Trace.WriteElement(cServer.HostName, szFunctionName,
                             szMessage, szExtraInfo, dErrorType, dTraceLevel);
@@ -2337,7 +2331,7 @@ namespace PPView
                     if (m_lcServers[i].HostName.Equals(m_szCurrentHost))
                     {
                         SystemInfo cSystemInfo = new SystemInfo();
-                        CPerfInfo cPathPerfInfo = new CPerfInfo();
+                        CPerfInfo cPathPerfInfo;
 
                         //Server Information
                         cSystemInfo.AddSystemInfo("Host Name           : " + m_lcServers[i].HostName);
@@ -2689,8 +2683,8 @@ namespace PPView
                                                    ui32RetryInterval
                                                    );
 
-                        cSettings.RefreshRate.Value = (Decimal)m_uiRefreshRate;
-                        cSettings.RoundRobinCount.Value = (Decimal)cServer.RoundRobinBatchCount;
+                        cSettings.RefreshRate.Value = m_uiRefreshRate;
+                        cSettings.RoundRobinCount.Value = cServer.RoundRobinBatchCount;
 
                         //Reset param state
                         cSettings.bMPIOParamChanged = false;
@@ -2743,7 +2737,7 @@ namespace PPView
                             {
                                 if (m_uiRefreshRate != Convert.ToUInt32(cSettings.RefreshRate.Value))
                                 {
-                                    m_uiRefreshRate = (UInt32)(Convert.ToUInt32(cSettings.RefreshRate.Value));
+                                    m_uiRefreshRate = Convert.ToUInt32(cSettings.RefreshRate.Value);
 
                                     // Stop and Start apply the new interval. For example, a rate
                                     // of 10 seconds gives 10000 ms.
