@@ -143,7 +143,7 @@ namespace PPView
             // This runs on Enter, which fires when the button gains focus. It runs again every
             // time focus returns, not only when the check state changes.
             LBHelpTextBox.Text = "Failover Policy : No load balancing. All I/Os follow the active path until it fails. Then I/Os change to a standby path.";
-            m_uiSelectedLBPolicy = 1;
+            m_uiSelectedLBPolicy = (uint)MPIO_LB_POLICY.MPIO_LB_FAILOVER;
             // Repeatedly moving the item at index 1 keeps only index 0. The list is Sorted, so the
             // path that stays is the first in sort order, not the first one the user picked.
             while (SelectedPathsListBox.Items.Count > 1)
@@ -173,7 +173,7 @@ namespace PPView
         private void RoundRobinRadioButton_Enter(object sender, EventArgs e)
         {
             LBHelpTextBox.Text = "Round Robin Policy : I/Os follow all active paths, changing paths at the specified I/O count.(Not support if ALUA enable)";
-            m_uiSelectedLBPolicy = 2;
+            m_uiSelectedLBPolicy = (uint)MPIO_LB_POLICY.MPIO_LB_ROUND_ROBIN;
             // Items are copied first and the source is cleared after the loop. The collection
             // being enumerated must not change inside the foreach.
             foreach (object Item in AvailablePathsListBox.Items)
@@ -193,7 +193,7 @@ namespace PPView
         private void RoundRobinSubsetRadioButton_Enter(object sender, EventArgs e)
         {
             LBHelpTextBox.Text = "Round Robin with Subset Policy : One or more paths is designated as standby. I/Os follow all active paths, changing at a specified count.";
-            m_uiSelectedLBPolicy = 3;
+            m_uiSelectedLBPolicy = (uint)MPIO_LB_POLICY.MPIO_LB_ROUND_ROBIN_WITH_SUBSET;
             // This policy does not move any paths. The current selection is kept, and at least one
             // path is required.
             if (SelectedPathsListBox.Items.Count < 1)
@@ -217,7 +217,7 @@ namespace PPView
         private void LeastQueueDepthRadioButton_Enter(object sender, EventArgs e)
         {
             LBHelpTextBox.Text = "Least Queue Depth Policy : I/Os follow the path with the least number of requests queued.";
-            m_uiSelectedLBPolicy = 4;
+            m_uiSelectedLBPolicy = (uint)MPIO_LB_POLICY.MPIO_LB_WEIGHTED_PATHS;
             foreach (object Item in AvailablePathsListBox.Items)
             {
                 SelectedPathsListBox.Items.Add(Item);
